@@ -48,20 +48,18 @@ namespace Example{
         {
             string[] words = command.Trim().Split(' ', 2);
             string name = words.Length > 1 ? words[1].Trim() : "";
-            float seconds;
-            if ((words[0] == "click" || words[0] == "slip") && !Press(name, words[0] == "click"))
+            bool press = words[0] == "click" || words[0] == "slip";
+            float seconds = 0;
+            if (press && !Press(name, words[0] == "click"))
             {
                 return name + " is not on the screen.\n" + Screen();
             }
-            else if (words[0] == "wait" && float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-            {
-                // That much game time in frames of a fixed step
-                for (int i = (int)System.Math.Round(seconds / step); i > 0; i--) Engine.Frame(step);
-            }
-            else if (words[0] != "click" && words[0] != "slip")
+            if (!press && !(words[0] == "wait" && float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)))
             {
                 return "Commands: click NAME, slip NAME, wait SECONDS\n" + Screen();
             }
+            // A wait's game time in frames of a fixed step, then the frame after every command
+            for (int i = (int)System.Math.Round(seconds / step); i > 0; i--) Engine.Frame(step);
             Engine.Frame(step);
             return Screen();
         }

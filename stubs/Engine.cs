@@ -25,7 +25,7 @@ namespace UnityEngine{
             {
                 string scene = SceneManagement.SceneManager.pending;
                 SceneManagement.SceneManager.pending = null;
-                foreach (GameObject go in objects.ToList()) Object.Destroy(go);
+                foreach (GameObject go in objects.Where(go => go.transform.parent == null).ToList()) Object.Destroy(go);
                 coroutines.Clear();
                 SceneManagement.SceneManager.build(scene);
             }
