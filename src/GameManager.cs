@@ -207,7 +207,7 @@ public class GameManager : MonoBehaviour
         {
             // The range grows with the day: on day 3 ids are 0-5, and the clamp keeps the index
             // inside the array.
-            id = (int) Mathf.Clamp(Random.Range(0, day * 2), 0, bodies.Length - 1);
+            id = Mathf.Clamp(Random.Range(0, day * 2), 0, bodies.Length - 1);
         }
         else // were are in the last step of the story
         {
